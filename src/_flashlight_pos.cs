@@ -1,0 +1,34 @@
+using UnityEngine;
+
+[System.Serializable]
+public class _flashlight_pos : MonoBehaviour 
+{
+	public Vector3 _rot;
+	public float _smooth = 0.5f;
+	public GameObject _sfx_click;
+	public Transform _sfx_pivot;
+	public bool _sfx_check;
+
+	//	-------------------------------------------------------------------------------------------------- //
+
+	public virtual void Start () 
+	{
+		// The click sound is spawned once in Start, as a child of this object.
+		if (_sfx_check == false) 
+		{
+			GameObject _sfx_tr;
+			_sfx_tr = (GameObject)Instantiate(_sfx_click, _sfx_pivot.transform.position, Quaternion.identity);
+			_sfx_tr.transform.parent = this.transform;
+			_sfx_check = true;
+		}
+	}
+
+	//	-------------------------------------------------------------------------------------------------- //
+
+	public virtual void FixedUpdate () 
+	{
+		// Euler values are lerped per component as read back in 0 to 360. A target of -10 is
+		// therefore approached from 350 by passing through every value in between.
+		transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, _rot, _smooth*Time.deltaTime);
+	}
+}
