@@ -44,8 +44,7 @@ public class _clock_handler : MonoBehaviour
         //присваивание текущих значний к локальному вращению стрелок локальных
 		// вращение стрелок
 		_hour.localRotation = Quaternion.Euler (0,0, _curr_time.Hour * -_hours_to_degrees);
-		// Uses _seconds_to_degrees; _minutes_to_degrees has no effect here.
-		_minutes.localRotation = Quaternion.Euler (0,0, _curr_time.Minute * -_seconds_to_degrees);
+		_minutes.localRotation = Quaternion.Euler (0,0, _curr_time.Minute * -_minutes_to_degrees);
 		_seconds.localRotation = Quaternion.Euler(0, 0, _curr_time.Second * -_seconds_to_degrees);
 	}
 

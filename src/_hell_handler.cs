@@ -16,6 +16,7 @@ public class _hell_handler : MonoBehaviour {
 	public bool _zoom;
 	public bool _loop;
 	public bool _birds_urusai;
+	public bool _in_birds_trigger;
 	[Header ("_Animators")]
 	public Animator _an_end_door;
 	public Animator _door_pre_end;
@@ -33,7 +34,7 @@ public class _hell_handler : MonoBehaviour {
 	public _platok_blood _script_blood_platok;
 	public GameObject _flashlight;
 	[Header ("_1")]
-	public _lamp_handler _script_lamp_handler;
+	public _tablelamp_handler _script_lamp_handler;
 	public GameObject _player_shadow;
 	public float _light_activate_yield = 1.5f;
 	public GameObject _activate_light;
