@@ -74,4 +74,47 @@ public class MenuTests : Host {
         Engine.Run(10);
         Assert.True(Engine.quit);
     }
+
+    [Fact] // job 3
+    public void GameSceneAppliesTheChosenLevels() {
+        Unlock();
+        var R = KeyCode.RightArrow; var D = KeyCode.DownArrow;
+        foreach (var key in new[] { R, R, R, D, R, R, R, R, D, R, D, R, R, D, R, KeyCode.S }) Tap(key);
+        while (Program.Applier == null) Engine.Frame();
+        Engine.Run(0.3f);
+        var a = Program.Applier;
+        Assert.Equal(SSAOPro.SampleCount.Ultra, a._scrpit_ssao.Samples);
+        Assert.Equal(SSAOPro.BlurMode.HighQualityBilateral, a._scrpit_ssao.Blur);
+        Assert.True(a._script_ssr.enabled);
+        Assert.Equal(unitySSR.unitySSR.TextureSize.PTwo2048, a._script_ssr.textureSize);
+        Assert.Equal(unitySSR.unitySSR.SampleQuality.FullOpt, a._script_ssr.sampleQuality);
+        Assert.Equal(Bokeh.SampleCount.Soft, a._script_dof._sampleCount);
+        Assert.Equal(Kino.Motion.SampleCount.High, a._script_motion.sampleCount);
+        Assert.True(a._script_super_sampling.enabled);
+        Assert.Equal(1, QualitySettings.vSyncCount);
+    }
+
+    [Fact]
+    public void DebugAppliesItsOwnValuesAndMotionBlurGoesOffAndOn() {
+        var a = Add<_settings_applier>();
+        a._debug = true;
+        a._ssao = 1; a._ssr = 0; a._ssaa = 0; a._vsync = 2;
+        a._scrpit_ssao = a.gameObject.AddComponent<SSAOPro>();
+        a._script_ssr = a.gameObject.AddComponent<unitySSR.unitySSR>();
+        a._script_dof = a.gameObject.AddComponent<Bokeh>();
+        a._script_motion = a.gameObject.AddComponent<Kino.Motion>();
+        a._script_super_sampling = a.gameObject.AddComponent<SuperSampling_SSAA>();
+        Engine.Frame();
+        a.enabled = false;
+        Engine.Run(0.5f);
+        Assert.Equal(SSAOPro.SampleCount.High, a._scrpit_ssao.Samples);
+        Assert.False(a._script_ssr.enabled);
+        Assert.False(a._script_super_sampling.enabled);
+        Assert.Equal(2, QualitySettings.vSyncCount);
+        Assert.True(a._script_motion.enabled);
+        Engine.Run(0.6f);
+        Assert.False(a._script_motion.enabled);
+        Engine.Run(1);
+        Assert.True(a._script_motion.enabled);
+    }
 }
