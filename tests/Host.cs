@@ -61,6 +61,9 @@ public abstract class Host {
     protected static GameObject[] Clones(GameObject prefab) =>
         Engine.objects.Where(g => !g.destroyed && g.name == prefab.name + "(Clone)").ToArray();
 
+    /// <summary>How many live T the object holds.</summary>
+    protected static int Count<T>(GameObject holder) => Engine.live.Count(c => c is T && !c.destroyed && c.gameObject == holder);
+
     protected static void Tap(KeyCode key) {
         Engine.Press(key);
         Engine.Frame();
