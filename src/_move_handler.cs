@@ -89,7 +89,7 @@ public class _move_handler : MonoBehaviour
 			// can pass 100 by one step.
 			if(!(_energy > 100)) _energy += Time.deltaTime * ( _energy_drain_speed * 0.5f );
 
-			_ground_max_speed = _walk_speed;
+			if(this._ladder == false) _ground_max_speed = _walk_speed;
 		}
 
 		// Acceleration is half the max speed. With walk speed 1.5 that is 0.75 per second, about
