@@ -77,4 +77,48 @@ public class CircleTests : Host {
         Assert.Empty(Clones(hell._lisa_sobbing_prefab));
         Assert.True(hell._sfx_dog == null && hell.sfx_crying == null);
     }
+
+    [Fact] // job 16
+    public void CircleThreeSetsTheRoomUpLoopsTheRadioAndBreaksTheGlassOnce() {
+        hell._circles = 3;
+        hell._photo_piece.SetActive(false);
+        hell._rain_plane.SetActive(false);
+        hell._letters_passive.SetActive(false);
+        hell._radio_time_trigger.SetActive(false);
+        hell._trigger_door_close.SetActive(false);
+        hell._active_glass.SetActive(false);
+        hell._lisa_glass_event.SetActive(false);
+        Engine.Frame();
+        Assert.Equal(1, hell._bas_wall.GetInt("__decal_swap"));
+        Assert.True(hell._loop && hell._photo_piece.activeSelf && hell._pre_end_door.activeSelf && hell._crawl_triggers.activeSelf);
+        Assert.False(hell._window_cell.activeSelf || hell._letters_active.activeSelf || hell._letters_passive.activeSelf);
+        Assert.True(hell._door_pre_end.GetBool("_reset"));
+        hell._in_circle = 1;
+        Engine.Run(0.4f);
+        Assert.True(hell._radio_stare_trigger.activeSelf && hell._rain_plane.activeSelf);
+        Assert.True(hell._letters_passive.activeSelf && hell._script_alarm_logic.enabled && hell._paint_2.activeSelf);
+        Assert.False(hell._paint_0.activeSelf || hell._paint_1.activeSelf || hell._trigger_door_close.activeSelf);
+        hell._in_circle = 2;
+        hell._in_loop = 1;
+        hell._radio_enabled = true;
+        Engine.Frame();
+        Assert.True(hell._trigger_door_close.activeSelf && hell._radio_time_trigger.activeSelf);
+        Engine.Frame();
+        Assert.True(hell._player_noise == null);
+        Assert.False(hell._sctipt_sfx_manager._radio_ufo);
+        hell._in_loop = 2;
+        hell._in_circle = 5;
+        Engine.Frame();
+        Assert.True(hell._sctipt_sfx_manager._radio_ufo);
+        Assert.False(hell._event_glass_brake);
+        hell._photo_found = true;
+        hell._in_loop = 3;
+        Engine.Frame();
+        Assert.True(hell._event_glass_brake && hell._active_glass.activeSelf && hell._lisa_glass_event.activeSelf);
+        Assert.False(hell._passive_glass.activeSelf || hell._rain_plane.activeSelf);
+        Assert.True(hell._sctipt_sfx_manager._rain_stop);
+        hell._lisa_glass_event.SetActive(false);
+        Engine.Frame();
+        Assert.False(hell._lisa_glass_event.activeSelf);
+    }
 }
