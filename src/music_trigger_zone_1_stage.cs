@@ -188,11 +188,13 @@ public class _sfx_manager : MonoBehaviour {
                         if(_circle_state==2)
                             _zone_tr = Instantiate(_window_ambient_prefab_low_2,_pivots[1].position,Quaternion.identity);
                     }
+                }
                     // Rain is spawned only in circle state 3 with _rain equal to 1, and only while
                     // _zone_tr is still empty.
                     if(!_rain_stop){
                         if(_circle_state==3)
                         if(_rain==1)
+                        if(_zone_tr==null)
                             _zone_tr = Instantiate(_window_rain_ambient_prefab,_pivots[1].position,Quaternion.identity);
                     }else{
                         // _rain_destroyed makes the rain stop happen once; later steps leave
@@ -203,7 +205,6 @@ public class _sfx_manager : MonoBehaviour {
                             _rain_destroyed = true;
                         }
                     }
-                }
                 // Each step lowers the zone sound's pitch by 20% and the static noise's by 10% of
                 // the gap, scaled by deltaTime, so both fall toward 0 gradually.
                 if(_script_hell_handler._birds_urusai){
