@@ -4,8 +4,8 @@
 using UnityEngine;
 
 public class SSAOPro : MonoBehaviour {
-    public enum SampleCount { Low, Medium, High, Ultra }
-    public enum BlurMode { None, Gaussian, HighQualityBilateral }
+    public enum SampleCount { Medium, High, Ultra }
+    public enum BlurMode { None, HighQualityBilateral }
     public SampleCount Samples;
     public BlurMode Blur;
 }
@@ -31,7 +31,7 @@ namespace unitySSR {
 
 namespace Kino {
     public class Motion : MonoBehaviour {
-        public enum SampleCount { Low, Medium, High }
+        public enum SampleCount { Medium, High }
         public SampleCount sampleCount;
     }
     public class DigitalGlitch : MonoBehaviour { public float _intensity; }

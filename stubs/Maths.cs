@@ -97,7 +97,6 @@ namespace UnityEngine {
                 }
                 return new Vector3(Deg(ex), Deg(ey), Deg(ez));
             }
-            set { this = Euler(value); }
         }
         static float Deg(double r) { float d = (float)(r * 180 / Math.PI) % 360; if (d < 0) d += 360; return d >= 359.9999f ? 0 : d; }
         public static Quaternion Lerp(Quaternion a, Quaternion b, float t) {

@@ -133,7 +133,6 @@ namespace UnityEngine {
         }
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
         public void LookAt(Vector3 point) { if (point != position) rotation = Quaternion.LookRotation(point - position); }
-        public void LookAt(Transform target) => LookAt(target.position);
     }
 
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]

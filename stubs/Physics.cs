@@ -29,7 +29,6 @@ namespace UnityEngine {
     public class Collision {
         public Collider collider;
         public GameObject gameObject => collider.gameObject;
-        public Transform transform => collider.transform;
     }
 
     public static class Physics {
