@@ -16,6 +16,7 @@ public class _photo_found : MonoBehaviour {
 		
 		_photo.SetActive(false);
 		_script_demo_noise.enabled = true;
+		_script_hell_handler._photo_found = true;
 		
 		}
 		

@@ -111,7 +111,13 @@ public class CircleTests : Host {
         Engine.Frame();
         Assert.True(hell._sctipt_sfx_manager._radio_ufo);
         Assert.False(hell._event_glass_brake);
-        hell._photo_found = true;
+        var found = Add<_photo_found>();
+        found._script_hell_handler = hell;
+        found._script_stare_sender = Wire(Add<_stare_sender>());
+        var photo = Wire(found)._script_stare_sender._script_stare_reciver;
+        photo._cam_zoomed = photo._raycast = true;
+        Engine.Run(5.1f);
+        Assert.False(hell._event_glass_brake || found._photo.activeSelf);
         hell._in_loop = 3;
         Engine.Frame();
         Assert.True(hell._event_glass_brake && hell._active_glass.activeSelf && hell._lisa_glass_event.activeSelf);
