@@ -175,7 +175,8 @@ namespace UnityEngine {
         public Vector3 point;
         public float distance;
         public Collider collider;
-        public Transform transform => collider == null ? null : collider.transform;
+        /// <summary>The hit collider's body, or the collider itself where it has none.</summary>
+        public Transform transform => collider == null ? null : collider.attachedRigidbody != null ? collider.attachedRigidbody.transform : collider.transform;
     }
 
     public struct LayerMask {

@@ -31,7 +31,9 @@ public class GazeTests : Host {
         var radio = Target<_trigger_radio>(135, "_trigger_radio");
         var stare = Target<_stare_reciver>(180, "_stare_trigger");
         var gap = Target<_gap_handler>(225, "_trigger_door_gap");
-        var action = Target<_stare_reciver>(270, "_action");
+        var action = Add<_stare_reciver>(new Vector3(-3, 0, 0), "_action");
+        action.gameObject.AddComponent<Rigidbody>();
+        Add<BoxCollider>(action.transform.position).transform.parent = action.transform;
         Add<BoxCollider>(new Vector3(-6, 0, 0));
         var sender = Add<_stare_sender>();
         sender._script_stare_reciver = stare;
