@@ -13,7 +13,10 @@ namespace UnityEngine {
 
     public class AudioSource : Behaviour {
         public AudioClip clip;
-        public float volume = 1, pitch = 1, spatialBlend, time;
+        float volumeValue = 1;
+        /// <summary>Kept within 0..1, as the engine does.</summary>
+        public float volume { get => volumeValue; set => volumeValue = Mathf.Clamp01(value); }
+        public float pitch = 1, spatialBlend, time;
         public bool loop;
         public bool isPlaying { get; private set; }
         /// <summary>Every PlayOneShot call, in order.</summary>

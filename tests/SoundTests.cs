@@ -93,7 +93,7 @@ public class SoundTests : Host {
         Assert.Equal((birds._sfx_birds_glass_hit, 0.1f), Assert.Single(birds._audio_source.oneShots));
         Engine.Run(3);
         Assert.Same(sfx._ost_sfx_pivot, Assert.Single(Clones(theme)).transform.parent);
-        Assert.True(sfx._ost_tr.volume > 1.2f && sfx._ost_tr.pitch > 0.95f && sfx._ost_tr.spatialBlend < 0.05f);
+        Assert.True(sfx._ost_tr.volume == 1 && sfx._ost_tr.pitch > 0.95f && sfx._ost_tr.spatialBlend < 0.05f);
         Assert.True(test._audio.isPlaying && test._audio.loop && test._audio.clip == test._sfx);
         sfx._ost_1_pitch = true;
         Engine.Run(30);
