@@ -497,10 +497,10 @@ public class _hell_handler : MonoBehaviour {
 		if (_in_circle == 2)
 			_trigger_door_close.SetActive (true);
 		if (_in_loop >= 1) {
-			// The null check ends this after one step, because destroying _radio_time_trigger's
-			// neighbour _player_noise must happen only once.
+			// The null check ends this after one step, because destroying _player_noise must
+			// happen only once.
 			if (_radio_enabled)
-				if (_radio_time_trigger != null) {
+				if (_player_noise != null) {
 					_radio_time_trigger.SetActive (true);
 					Destroy (_player_noise.gameObject);
 				}
