@@ -36,15 +36,16 @@ namespace UnityEngine {
         public int layer;
         internal bool activeSelfValue = true, asset;
         internal readonly List<Component> components = new List<Component>();
-        public Transform transform { get; }
+        readonly Transform transformValue;
+        public Transform transform => destroyed ? throw new MissingReferenceException(name) : transformValue;
 
         public GameObject(string name = "GameObject") {
             this.name = name;
-            transform = new Transform { gameObject = this };
-            components.Add(transform);
+            transformValue = new Transform { gameObject = this };
+            components.Add(transformValue);
             Engine.objects.Add(this);
         }
-        public GameObject gameObject => this;
+        public GameObject gameObject => destroyed ? throw new MissingReferenceException(name) : this;
         public bool activeSelf => activeSelfValue;
         public bool activeInHierarchy => activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public bool active { get => activeInHierarchy; set => SetActive(value); }
@@ -83,6 +84,11 @@ namespace UnityEngine {
 
     public class Behaviour : Component {
         public bool enabled { get; set; } = true;
+    }
+
+    /// <summary>Thrown when a script uses a destroyed game object, as in the engine.</summary>
+    public class MissingReferenceException : Exception {
+        public MissingReferenceException(string name) : base($"The object {name} has been destroyed but is still used.") {}
     }
 
     public class YieldInstruction {}
