@@ -17,16 +17,16 @@ public class _demo_noise : MonoBehaviour {
     public float _duration = 0.6f;
 
     public virtual void FixedUpdate() {
-        // _check_add makes the sound spawn only once, on the first physics step.
+        // _check_add makes the sound spawn, and its _disable coroutine start, only once, on the
+        // first physics step.
         if (!_check_add) {
             _sfx = (GameObject)Instantiate( _sfx_prefab, transform.position, Quaternion.identity );
             _check_add = true;
+            StartCoroutine( _disable() );
         }
         // Intensity is pushed to the glitch effect every step, so once _intensity is zeroed the
         // glitch stops on the next step.
         _script_digital_glitch._intensity = _intensity;
-        // A new _disable coroutine starts on every physics step.
-        StartCoroutine( _disable() );
     }
     public virtual IEnumerator _disable() {
         yield return new WaitForSeconds( _duration );

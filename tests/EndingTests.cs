@@ -63,5 +63,7 @@ public class EndingTests : Host {
         Engine.Run(0.6f);
         Assert.Empty(Clones(noise._sfx_prefab));
         Assert.Equal(0, noise._script_digital_glitch._intensity);
+        Engine.Run(0.6f);
+        Assert.Empty(Engine.errors);
     }
 }
