@@ -94,7 +94,7 @@ public class _dynamic_dof : MonoBehaviour
 
 		bool _bool_aa;
 
-		if (_hit_2.transform.gameObject.tag == _door_trigger_string) 
+		if (_hit_2.transform != null && _hit_2.transform.gameObject.tag == _door_trigger_string) 
 		{
 			// Every tag check below follows one rule. While the ray rests on a tagged object, its
 			// component is flagged; on leaving, the last one is unflagged and dropped. Only one
@@ -118,7 +118,7 @@ public class _dynamic_dof : MonoBehaviour
 
 	//	-------------------------------------------------------------------------------------------------- //
 
-		if (_hit_2.transform.gameObject.tag == "_trigger_door_awake") 
+		if (_hit_2.transform != null && _hit_2.transform.gameObject.tag == "_trigger_door_awake") 
 		{
 			_bool_aa = true;
 			_script_awake_door_face = (_door_awake)_hit_2.transform.gameObject.GetComponent(typeof(_door_awake));
@@ -140,7 +140,7 @@ public class _dynamic_dof : MonoBehaviour
 
 	//	-------------------------------------------------------------------------------------------------- //
 
-		if (_hit_2.transform.gameObject.tag == _light_switcher_string) 
+		if (_hit_2.transform != null && _hit_2.transform.gameObject.tag == _light_switcher_string) 
 		{
 			_script_light_switcher = (_light_switcher)_hit_2.transform.gameObject.GetComponent(typeof(_light_switcher));
 			_script_light_switcher._raycast = true;
@@ -162,7 +162,7 @@ public class _dynamic_dof : MonoBehaviour
 
 	//	-------------------------------------------------------------------------------------------------- //
 
-		if (_hit_2.transform.gameObject.tag == "_trigger_radio") 
+		if (_hit_2.transform != null && _hit_2.transform.gameObject.tag == "_trigger_radio") 
 		{
 			_script_trigger_radio = (_trigger_radio)_hit_2.transform.gameObject.GetComponent(typeof(_trigger_radio));
 			_script_trigger_radio._raycast = true;
@@ -181,7 +181,7 @@ public class _dynamic_dof : MonoBehaviour
 
 	//	-------------------------------------------------------------------------------------------------- //
 
-		if (_hit_2.transform.gameObject.tag == "_stare_trigger") 
+		if (_hit_2.transform != null && _hit_2.transform.gameObject.tag == "_stare_trigger") 
 		{
 			// A "_stare_trigger" object must carry a _stare_reciver.
 			_script_stare_reciver = (_stare_reciver)_hit_2.transform.gameObject.GetComponent(typeof(_stare_reciver));
@@ -203,7 +203,7 @@ public class _dynamic_dof : MonoBehaviour
 
 		//	-------------------------------------------------------------------------------------------------- //
 
-		if (_hit_2.transform.gameObject.tag == "_trigger_door_gap") 
+		if (_hit_2.transform != null && _hit_2.transform.gameObject.tag == "_trigger_door_gap") 
 		{
 			_bool_aa = true;
 			_script_gap_handler = (_gap_handler)_hit_2.transform.gameObject.GetComponent(typeof(_gap_handler));

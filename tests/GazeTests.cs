@@ -52,6 +52,10 @@ public class GazeTests : Host {
                 waking._cam_facing, switcher._raycast && switcher._cam_zoomed, radio._raycast && radio._cam_zoomed,
                 stare._raycast && stare._cam_zoomed, gap._cam_facing, locked._cam_facing });
         }
+        vision.transform.rotation = Quaternion.Euler(0, 315, 0);
+        Engine.Run(0.1f);
+        Assert.False(gap._cam_facing);
+        Assert.Empty(Engine.errors);
         Assert.False(sender._action);
         vision.transform.rotation = Quaternion.Euler(0, 180, 0);
         Engine.Run(1.1f);
