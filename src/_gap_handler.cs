@@ -133,7 +133,7 @@ public class _gap_handler : MonoBehaviour
 			_pre_reset();
 			_fix_cam = true;
 			_scirpt_camera_delay._freeze = true;
-			_instantiated_light = _exit_light_tr;
+			_instantiated_light = (GameObject)UnityEngine.Object.Instantiate(_exit_light_tr, _exit_light_tr.transform.position, _exit_light_tr.transform.rotation);
 			_instantiated_light.transform.parent = _exit_light_pivot.transform;
 			StartCoroutine(_update_light_switchers());
 		}
@@ -195,8 +195,8 @@ public class _gap_handler : MonoBehaviour
 		handlerRot.y = 180;
 		_handler.localEulerAngles = handlerRot;
 		_start_door.SetActive(true);
-		// _instantiated_light is the exit light taken from the scene array, so this destroys that
-		// scene object.
+		// _instantiated_light is a copy of the exit light from the scene array, so that scene
+		// object stays for a later pass.
 		if (_instantiated_light != null) {
 			UnityEngine.Object.Destroy(_instantiated_light);
 		}

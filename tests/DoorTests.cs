@@ -54,7 +54,7 @@ public class DoorTests : Host {
             Assert.Equal(1, Count<_smooth_mouse_camera>(cam.gameObject));
             Assert.Equal(new Vector3(-5, 0, 0), gap._handler.position);
             Assert.Equal(180, gap._handler.localEulerAngles.y, 1);
-            Assert.True(gap._exit_lights[pass - 1] == null);
+            Assert.True(gap._exit_lights[pass - 1] != null && gap._instantiated_light == null);
             gap._script_hell_handler._loop = true;
         }
         Assert.Equal(1, gap._script_hell_handler._circles);
