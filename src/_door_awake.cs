@@ -135,13 +135,13 @@ public class _door_awake : MonoBehaviour
 	public void _reset_cam_rot ()
 	{
 
-		// Lerp from 0.1 keeps only t of the current pitch. With t = 0.04, 30 becomes about 1.3.
-		// localEulerAngles reads 0 to 360, so a pitch of 350 becomes about 14 on the first tick.
-		var _x = Mathf.Lerp(0.1f, _cam_tr.transform.localEulerAngles.x, Time.deltaTime*_rot_fix_smooth);
+		// The pitch eases toward 0.1 by t of the gap each tick, the short way round. With t = 0.04,
+		// 30 becomes about 28.8, and a pitch of 350 (looking up) about 350.4.
+		var _x = Mathf.LerpAngle(_cam_tr.transform.localEulerAngles.x, 0.1f, Time.deltaTime*_rot_fix_smooth);
 		_cam_tr.transform.localEulerAngles = new Vector3(_x, _cam_tr.transform.localEulerAngles.y, _cam_tr.transform.localEulerAngles.z);
 
-		// Yaw is pulled toward 180 in the same way.
-		var _y = Mathf.Lerp(180, _play.transform.localEulerAngles.y, Time.deltaTime*_rot_fix_smooth);
+		// Yaw is eased toward 180 in the same way.
+		var _y = Mathf.LerpAngle(_play.transform.localEulerAngles.y, 180, Time.deltaTime*_rot_fix_smooth);
 		_play.transform.localEulerAngles = new Vector3(_play.transform.localEulerAngles.x, _y, _play.transform.localEulerAngles.z);
 	}
 

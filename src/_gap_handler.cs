@@ -213,18 +213,17 @@ public class _gap_handler : MonoBehaviour
 	public virtual void _reset_cam_rot()
 	{
 		Vector3 camRot = _cam.transform.localEulerAngles;
-		// Lerp arguments are reversed: with a small t the result stays near the current angle and
-		// eases toward 0.1 slowly each step.
-		camRot.x = Mathf.Lerp(0.1f, _cam.transform.localEulerAngles.x, Time.deltaTime * _rot_fix_smooth);
+		// Each angle eases toward its target by t of the gap each step, the short way round.
+		camRot.x = Mathf.LerpAngle(_cam.transform.localEulerAngles.x, 0.1f, Time.deltaTime * _rot_fix_smooth);
 		_cam.transform.localEulerAngles = camRot;
 		Vector3 playerRot = _player.transform.localEulerAngles;
-		playerRot.y = Mathf.Lerp(180, _player.transform.localEulerAngles.y, Time.deltaTime * _rot_fix_smooth);
+		playerRot.y = Mathf.LerpAngle(_player.transform.localEulerAngles.y, 180, Time.deltaTime * _rot_fix_smooth);
 		_player.transform.localEulerAngles = playerRot;
 		Vector3 camMainRot = _cam_main.transform.localEulerAngles;
-		camMainRot.x = Mathf.Lerp(0.05f, _cam_main.transform.localEulerAngles.x, Time.deltaTime * _rot_fix_smooth);
+		camMainRot.x = Mathf.LerpAngle(_cam_main.transform.localEulerAngles.x, 0.05f, Time.deltaTime * _rot_fix_smooth);
 		_cam_main.transform.localEulerAngles = camMainRot;
 		camMainRot = _cam_main.transform.localEulerAngles;
-		camMainRot.y = Mathf.Lerp(0.05f, _cam_main.transform.localEulerAngles.y, Time.deltaTime * _rot_fix_smooth);
+		camMainRot.y = Mathf.LerpAngle(_cam_main.transform.localEulerAngles.y, 0.05f, Time.deltaTime * _rot_fix_smooth);
 		_cam_main.transform.localEulerAngles = camMainRot;
 	}
 	

@@ -78,6 +78,7 @@ public class DoorTests : Host {
         door._force = door._force_smooth = 2;
         Wire(door)._start_door.SetActive(false);
         door._spot.SetActive(false);
+        cam.transform.localEulerAngles = new Vector3(350, 0, 0);
         body.velocity = new Vector3(0, 0, -2);
         Engine.Run(1.5f);
         Assert.False(door._awake_door_animator.GetBool("_awake"));
@@ -86,6 +87,7 @@ public class DoorTests : Host {
         Engine.Run(1.2f);
         body.velocity = Vector3.zero;
         Assert.True(door._awake_door_animator.GetBool("_awake"));
+        Assert.InRange(cam.transform.localEulerAngles.x, 350, 359);
         Assert.False(door._script_move_handler._on_ground);
         Assert.True(door._script_mouse_look == null && door._script_cam_mouse_look == null);
         Assert.Same(door._sfx_open_pos, Assert.Single(Clones(door._sfx_open_prefab)).transform.parent);
