@@ -23,8 +23,9 @@ public class _subtitles_logic : MonoBehaviour {
             _count_cache = 0;
         }
         if (_enabled == true) {
-            // Advances at most one line per physics step. _timing is never changed here.
-            if (_timing >= _timings[ _count ])
+            // Advances at most one line per physics step, and stops at the last line. _timing is
+            // never changed here.
+            if (_count < _timings.Length - 1 && _timing >= _timings[ _count ])
                 _count += 1;
             if (_count_cache != _count) {
                 // _timings and _subtitle_script share the index _count, so both need an entry for

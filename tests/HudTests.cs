@@ -14,7 +14,7 @@ public class HudTests : Host {
         tips._tip_show = true;
         var logic = Wire(Add<_subtitles_logic>(Vector3.zero, "_subtitles_manager"));
         logic._enabled = true;
-        logic._timings = new[] { 0.5f, 1.5f, 99 };
+        logic._timings = new[] { 0.5f, 1.5f, 2.5f };
         logic._subtitle_script = new[] { "", "first", "second" };
         var voice = Add<AudioSource>();
         voice.clip = new AudioClip("voice", 3);
@@ -39,6 +39,8 @@ public class HudTests : Host {
         Assert.True(tips._tips_text.color.a < 0.1f);
         Assert.True(text._fade && text._text.color.a < alpha / 2);
         Assert.Equal(text.transform.localPosition.z, z - 0.4f * 0.2f, 2);
+        Assert.Equal("second", logic._ui_text.text);
+        Assert.Empty(Engine.errors);
     }
 
     [Fact]
