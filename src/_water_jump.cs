@@ -32,9 +32,11 @@ public class _water_jump : MonoBehaviour {
 	
 		_duration = this._animator.GetFloat("_duration");
 		
-		// Fires once the animator's _duration parameter reaches 0.33. It repeats each step while
-		// true; the lookup below refills the destroyed references.
-		if(_duration<0.33f==false){
+		// Fires once the animator's _duration parameter reaches 0.33; _jump keeps it to that one
+		// step. The lookup below refills the destroyed references.
+		if(_duration<0.33f==false && !_jump){
+		
+		_jump = true;
 		
 		_script_move_handler._on_ground = false;
 		

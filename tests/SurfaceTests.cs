@@ -85,6 +85,7 @@ public class SurfaceTests : Host {
         Assert.Same(jump._creature_pivot, jump._cam_holder.transform.parent);
         Assert.False(jump._script_move_handler._on_ground);
         Engine.Run(1);
+        Assert.Equal(1, Count<_smooth_mouse_underwater>(jump._player));
         Assert.False(glass._animation.enabled);
     }
 }
