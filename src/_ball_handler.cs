@@ -148,7 +148,6 @@ public class _ball_handler : MonoBehaviour {
 					
 					
 					_catch_distance = (_rb.position - _catch_pos.position).sqrMagnitude;
-				}
 				
 				// Speed grows with squared distance and caps at 0.8. A sqr distance of 4 gives
 				// 4/0.8*0.1 = 0.5.
@@ -161,7 +160,7 @@ public class _ball_handler : MonoBehaviour {
 				// Squared distance is compared, so _trigger_distance is a squared value.
 				if(_catch_distance>_trigger_distance==false)
 				_script_hell_handler._ball_catch_trigger = true;
-				
+				}
 				
 			}
 		

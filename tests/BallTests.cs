@@ -40,7 +40,6 @@ public class BallTests : Host {
         ball._script_hell_handler._my_tint = true;
         ball._catch_pos = new GameObject("catch").transform;
         ball._catch_pos.position = new Vector3(3, 1, 6);
-        ball._catch_distance = 100;
         ball._trigger_distance = 2;
         Engine.Run(0.8f);
         Assert.False(ball._spider_web.activeSelf);
