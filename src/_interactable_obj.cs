@@ -40,8 +40,8 @@ public class _interactable_obj : MonoBehaviour
     {
         if(_enabled)
         {
-            // Input is read only while enabled; pressing E disables the prompt, so _input is set
-            // once.
+            // Input is read only while enabled, and taken only in range; pressing E disables the
+            // prompt, so _input is set once.
             functionInput();
             if(_can == false)
             {
@@ -87,7 +87,7 @@ public class _interactable_obj : MonoBehaviour
     }
     public virtual void functionInput()
     {
-        if(Input.GetKeyDown("e"))
+        if(_can && Input.GetKeyDown("e"))
         {
             _input = true;
             _can = false;

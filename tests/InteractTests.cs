@@ -22,6 +22,8 @@ public class InteractTests : Host {
         Engine.Run(1);
         Assert.True(prompt._enabled);
         Assert.False(prompt._can);
+        Tap(KeyCode.E);
+        Assert.False(lamp._lamp_obj.activeSelf);
         prompt._player.position = new Vector3(0, 0, 4);
         Engine.Run(1);
         Assert.True(prompt._can && prompt._image.color.a > 0.5f);
