@@ -33,9 +33,9 @@ public class _lisa_whenball : MonoBehaviour
     {
         if (_script_hell_handler._in_circle == 7)
         {
+            _distance = Vector3.Distance(transform.position, _player.position);
             if (_move == true)
             {
-                _distance = Vector3.Distance(transform.position, _player.position);
                 // Stops closing in at 1.1 units so the character does not overlap the player.
                 if (_distance >= 1.1f)
                 transform.position = Vector3.Lerp(transform.position, new Vector3(_player.position.x, transform.position.y, _player.position.z), Time.deltaTime * _speed);

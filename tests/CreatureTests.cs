@@ -111,12 +111,13 @@ public class CreatureTests : Host {
         var look = head.gameObject.AddComponent<_animator_ik>();
         look._animator = head;
         look._ik_target = chase._player;
-        Engine.Run(1.9f);
+        Engine.Run(2.1f);
         Assert.Equal(new[] { 1f, 0, 1, 0, 1 }, lisa.lookAtWeights);
         Assert.Equal(Vector3.zero, lisa.lookAtPosition);
         Assert.Equal(chase._player.position, head.lookAtPosition);
         Assert.False(chase._move || lisa.GetBool("_chase"));
-        Engine.Run(0.2f);
+        chase._player.position = new Vector3(0, 0, 3);
+        Engine.Run(2.1f);
         Assert.True(chase._move && lisa.GetBool("_chase"));
         Assert.Single(Clones(chase._sfx_prefab));
         Assert.Equal(chase._player.position, lisa.lookAtPosition);
