@@ -25,7 +25,7 @@ public class _sanity_handler : MonoBehaviour {
 
         // Maps sanity 0..100 onto 0..255; for example, 50 gives 127.5.
         _percentage = _sanity / 100 * 255;
-        _color = new Color32( 255, (byte)(-_percentage), (byte)(-_percentage), (byte)_alpha );
+        _color = new Color32( 255, (byte)_percentage, (byte)_percentage, (byte)_alpha );
     }
     public virtual void Main() {}
 }

@@ -73,7 +73,8 @@ public class HudTests : Host {
         Assert.False(Cursor.visible);
         Assert.Equal(CursorLockMode.Locked, Cursor.lockState);
         Assert.InRange(sanity._sanity, 23, 26);
-        Assert.True(sanity._image[0].color.g < 1 && sanity._color.r == 1);
+        Assert.InRange(sanity._image[0].color.g, 0.2f, 0.3f);
+        Assert.True(sanity._color.r == 1);
         Cursor.visible = true;
         Tap(KeyCode.I);
         Watch(150);
