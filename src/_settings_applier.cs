@@ -36,12 +36,17 @@ public class _settings_applier : MonoBehaviour {
     public _settings_cache _script_settings_cache;
 
     /// <summary>
-    /// Both coroutines start on every physics step, so settings are re-read and reapplied
-    /// continuously, and motion blur toggles with overlapping timers.
+    /// Motion blur is toggled once, from the start.
+    /// </summary>
+    public virtual void Start() {
+        StartCoroutine( _fix_motion() );
+    }
+    /// <summary>
+    /// _read_var starts on every physics step, so settings are re-read and reapplied
+    /// continuously.
     /// </summary>
     public virtual void FixedUpdate() {
         StartCoroutine( _read_var() );
-        StartCoroutine( _fix_motion() );
     }
     public virtual IEnumerator _fix_motion() {
         // Disables motion blur one second after start and re-enables it one second later.

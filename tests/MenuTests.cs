@@ -92,6 +92,8 @@ public class MenuTests : Host {
         Assert.Equal(Kino.Motion.SampleCount.High, a._script_motion.sampleCount);
         Assert.True(a._script_super_sampling.enabled);
         Assert.Equal(1, QualitySettings.vSyncCount);
+        Engine.Run(2);
+        Assert.True(a._script_motion.enabled);
     }
 
     [Fact]
