@@ -38,8 +38,8 @@ public class _ui_interact : MonoBehaviour
         _value = _current_ui.color.a;
         if (_fade)
         {
-            if (_turn >= 4)
-                _turn = 4;
+            if (_turn >= 5)
+                _turn = 5;
 
             // Linear fade: each image takes _timer_part seconds to go from opaque to clear.
             float _alpha = _current_ui.color.a - (Time.deltaTime / _timer_part);
@@ -49,8 +49,8 @@ public class _ui_interact : MonoBehaviour
             if (_current_ui.color.a <= 0)
             {
                 // Steps back one image each time the current one empties, and stops the fade once
-                // _turn is below 2.
-                if (_turn >= 2)
+                // the first image has emptied.
+                if (_turn >= 1)
                     _turn--;
                 else
                     _fade = false;

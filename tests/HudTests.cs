@@ -81,7 +81,7 @@ public class HudTests : Host {
         Assert.Equal(0, bag._background.color.a, 2);
         Assert.True(Cursor.visible);
         Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, shown);
-        Assert.Equal(new[] { 4, 3, 2, 1 }, hidden);
+        Assert.Equal(new[] { 5, 4, 3, 2, 1, 0 }, hidden);
         Assert.Equal(0.9f, sanity._sanity, 1);
     }
 }
