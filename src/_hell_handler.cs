@@ -305,11 +305,11 @@ public class _hell_handler : MonoBehaviour {
 		if (_in_circle == 3) {
 			_script_move_handler._lisa_shadow = true;
 			_distance = Vector3.Distance (_player.transform.position, _ball.transform.position);
-			if (_distance_percentage >= 1.2f)
-				_distance_percentage = 1.2f;
 			// The speed factor grows linearly with distance, at 0.2 per 1.2 units. For example, 3
 			// units gives 3 / 1.2 * 0.2 = 0.5. The value is recomputed from _distance every step.
 			_distance_percentage = (_distance / 1.2f * 0.2f);
+			if (_distance_percentage >= 1.2f)
+				_distance_percentage = 1.2f;
 
 			if (!_ball_stop) {
 				_scirpt_ball_int.enabled = true;
