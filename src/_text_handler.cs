@@ -32,12 +32,11 @@ public class _text_handler : MonoBehaviour
 			StartCoroutine(_f_yield());
 		}
 		if (_unfade) {
-			// Colour alpha runs 0 to 1, so this check against 255 never fails and alpha keeps
-			// climbing without a clamp.
-			if (!(_text.color.a > 255)) {
+			// Colour alpha runs 0 to 1, so alpha climbs until it passes 1 and is then held at 1.
+			if (!(_text.color.a > 1)) {
 				_col.a = _col.a + Time.deltaTime * _smooth;
 			} else {
-				_col.a = 255;
+				_col.a = 1;
 			}
 		}
 		if (_fade) {
