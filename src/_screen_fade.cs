@@ -37,7 +37,7 @@ public class _screen_fade : MonoBehaviour
         
         
         // вычесление, которое отвечает за затухание экрана  - будто бы приближения к тому, чтобы вызывать сценку, которая (вообще-то) игра запускается
-        if (_fade_tex.color.a <= 255)
+        if (_fade_tex.color.a <= 1)
         {
             // Alpha rises 0.2 per second, reaching fully opaque after about 5 seconds.
             float cached_alpha = _fade_tex.color.a + Time.deltaTime * 0.2f;
