@@ -20,7 +20,7 @@ public class RotationSlerp2 : MonoBehaviour
 	void Start()
 	{
 		localRot = transform.localRotation;
-		curRot = transform.rotation;
+		curRot = transform.localRotation;
 	}
 
 	public Transform _target;
