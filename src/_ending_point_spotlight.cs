@@ -10,9 +10,9 @@ public class _ending_point_spotlight : MonoBehaviour
     public virtual void FixedUpdate()
     {
 
-        // Euler angles read back are in 0 to 360, so a negative target sweeps the long way.
-        Vector3 _qua_cached = Vector3.Lerp(transform.rotation.eulerAngles, _new_rot, _smooth * Time.deltaTime);
-        transform.rotation = Quaternion.Euler(_qua_cached);
+        // Eases the short way round, so a negative target is the same as its angle plus 360.
+        Quaternion _qua_cached = Quaternion.Lerp(transform.rotation, Quaternion.Euler(_new_rot), _smooth * Time.deltaTime);
+        transform.rotation = _qua_cached;
     }
     public virtual void Main()
     {

@@ -27,8 +27,8 @@ public class _flashlight_pos : MonoBehaviour
 
 	public virtual void FixedUpdate () 
 	{
-		// Euler values are lerped per component as read back in 0 to 360. A target of -10 is
-		// therefore approached from 350 by passing through every value in between.
-		transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, _rot, _smooth*Time.deltaTime);
+		// The rotation eases toward the Euler angles _rot the short way round, so a target of -10
+		// is the same as 350.
+		transform.localRotation = Quaternion.Lerp(transform.localRotation, Quaternion.Euler(_rot), _smooth*Time.deltaTime);
 	}
 }
