@@ -20,8 +20,8 @@ public class _pigeon_ai : MonoBehaviour
 		_animation[ "Take 001" ].speed = _anima_speed;
 		_animation.Play();
 
-		// Each frame the pigeon moves a fixed fraction of the remaining distance, easing out as it
-		// nears _end_point.
-		if( _start == true ) transform.position = Vector3.Lerp( transform.position , _end_point.position , _smooth * Time.fixedDeltaTime );
+		// Each frame the pigeon moves a fraction of the remaining distance, scaled by the frame's
+		// time, easing out as it nears _end_point.
+		if( _start == true ) transform.position = Vector3.Lerp( transform.position , _end_point.position , _smooth * Time.deltaTime );
 	}
 }
