@@ -61,6 +61,8 @@ public class _text_handler : MonoBehaviour
 	public virtual IEnumerator _f_yield()
 	{
 		yield return new WaitForSeconds(_yield_timer);
-		_unfade = true;
+		// Once the text fades, a late copy no longer brings it back.
+		if (!_fade)
+			_unfade = true;
 	}
 }

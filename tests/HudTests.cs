@@ -20,7 +20,8 @@ public class HudTests : Host {
         voice.clip = new AudioClip("voice", 3);
         voice.gameObject.AddComponent<_subtitles_obj>();
         var text = Add<Text>().gameObject.AddComponent<_text_handler>();
-        text._unfade = true;
+        text._yield = true;
+        text._yield_timer = 0.1f;
         text._move = true;
         text._live_time = 2;
         Engine.Run(0.4f);
