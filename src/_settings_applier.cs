@@ -56,10 +56,10 @@ public class _settings_applier : MonoBehaviour {
         _script_motion.enabled = true;
     }
     public virtual IEnumerator _read_var() {
-        // The lookup runs only outside debug mode and while no cache is referenced. In debug mode
-        // the Inspector values are applied as they stand. An object tagged "_settings_manager"
-        // must exist, or GetComponent is called on null.
-        if (!_debug && _script_settings_cache == null) {
+        // The lookup runs only outside debug mode, while no cache is referenced and while an object
+        // tagged "_settings_manager" exists. In debug mode, or once the cache has removed itself,
+        // the values held here are applied as they stand.
+        if (!_debug && _script_settings_cache == null && GameObject.FindGameObjectWithTag("_settings_manager") != null) {
             _script_settings_cache = (_settings_cache)GameObject.FindGameObjectWithTag("_settings_manager").GetComponent(typeof(_settings_cache));
             yield return new WaitForSeconds(0.01f);
             this._ssao = _script_settings_cache._ssao;

@@ -94,6 +94,7 @@ public class MenuTests : Host {
         Assert.Equal(1, QualitySettings.vSyncCount);
         Engine.Run(2);
         Assert.True(a._script_motion.enabled);
+        Assert.Empty(Engine.errors);
     }
 
     [Fact]
