@@ -13,9 +13,9 @@ public class _light_move : MonoBehaviour
     public virtual void FixedUpdate()
     {
         transform.position = Vector3.Lerp(transform.position, _dir, _smooth * Time.deltaTime);
-        // Lerps raw Euler angles, so a target across the 0/360 seam turns the long way round.
-        Vector3 _qua_cached = Vector3.Lerp(transform.rotation.eulerAngles, _qua, _smooth * Time.deltaTime);
-        transform.rotation = Quaternion.Euler(_qua_cached);
+        // Eases the short way round, so a target across the 0/360 seam settles.
+        Quaternion _qua_cached = Quaternion.Lerp(transform.rotation, Quaternion.Euler(_qua), _smooth * Time.deltaTime);
+        transform.rotation = _qua_cached;
     }
     public virtual void Main()
     {
