@@ -16,7 +16,7 @@ public class BallTests : Host {
         return ball;
     }
 
-    [Fact] // job 19
+    [Fact]
     public void DoorPushedBallPassesThePlayerAndBouncesOffTheWall() {
         var ball = Ball(Vector3.zero);
         Add<BoxCollider>(new Vector3(0, 0, 5), "_collider");

@@ -4,7 +4,7 @@ using Xunit;
 public class CameraTests : Host {
     static float Angle(Quaternion a, Quaternion b) => Quaternion.Angle(a, b);
 
-    [Fact] // job 7
+    [Fact]
     public void CameraRollsLagsShakesAndEases() {
         var cam = Add<Camera>(Vector3.zero, "MainCamera");
         var roll = Add<CameraAngleRotator>();

@@ -20,7 +20,7 @@ public class CircleTests : Host {
                                              hell._script_falling_letters, hell._script_ball_impact, hell._script_alarm_logic }) b.enabled = false;
     }
 
-    [Fact] // job 15
+    [Fact]
     public void CircleTwoRunsFromTheLockedBedroomToTheOpenGap() {
         hell._circles = 2;
         Engine.Frame();
@@ -78,7 +78,7 @@ public class CircleTests : Host {
         Assert.True(hell._sfx_dog == null && hell.sfx_crying == null);
     }
 
-    [Fact] // job 16
+    [Fact]
     public void CircleThreeSetsTheRoomUpLoopsTheRadioAndBreaksTheGlassOnce() {
         hell._circles = 3;
         hell._photo_piece.SetActive(false);

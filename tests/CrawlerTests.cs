@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class CrawlerTests : Host {
-    [Fact] // job 20
+    [Fact]
     public void CrawlerStepsOnlyWhileNothingIsBehindAndCatchesThePlayer() {
         var ai = Add<_lisa_crawling_ai>();
         ai._crawl = true;

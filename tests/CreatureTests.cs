@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class CreatureTests : Host {
-    [Fact] // job 21
+    [Fact]
     public void TurningRollsTheScreamerWhichTakesTheViewAndEndsTheDemo() {
         var body = new GameObject("body");
         body.AddComponent<_smooth_mouse>();
@@ -52,7 +52,7 @@ public class CreatureTests : Host {
         Assert.True(scream._script_demo_end.enabled);
     }
 
-    [Fact] // job 22
+    [Fact]
     public void WindowFigureHitsTheGlassOnlyWhileWatchedAndBreaksIt() {
         var window = Wire(Add<_lisa_window_event>());
         window._ik.gameObject.AddComponent<BoxCollider>();

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class DoorTests : Host {
-    [Fact] // job 17
+    [Fact]
     public void GapParksThePlayerPushesItThroughAndCountsOncePerPass() {
         var cam = Add<Camera>(Vector3.zero, "MainCamera");
         var body = Player(new Vector3(0, 0, -3));
@@ -61,7 +61,7 @@ public class DoorTests : Host {
         Assert.Equal(1, gap._script_hell_handler._in_loop);
     }
 
-    [Fact] // job 18
+    [Fact]
     public void WakingDoorPushesThePlayerThenGivesControlBack() {
         var cam = Add<Animator>(Vector3.zero, "MainCamera");
         var body = Player(new Vector3(0, 0, 3));

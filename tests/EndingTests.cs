@@ -6,7 +6,7 @@ public class EndingTests : Host {
 
     public EndingTests() => Engine.Scene(0, () => menu = true);
 
-    [Fact] // job 23
+    [Fact]
     public void EndScreenShowsOnceFadesAndReloadsTheMenu() {
         var end = Wire(Add<_demo_end>());
         end._sfx = null;

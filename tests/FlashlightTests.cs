@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class FlashlightTests : Host {
-    [Fact] // job 10
+    [Fact]
     public void KeyTogglesTheLightWithOneClickAndPickupHandsTheLightOver() {
         var debug = Wire(Add<_debug_flashlight>());
         debug._keycode = KeyCode.F;

@@ -9,7 +9,7 @@ public class GazeTests : Host {
         return target;
     }
 
-    [Fact] // job 9
+    [Fact]
     public void ZoomEasesTheViewAndTheGazeFlagsWhatItRestsOn() {
         var vision = Add<Camera>().gameObject.AddComponent<_vision_handler>();
         vision._zoom_keycode = KeyCode.Mouse1;

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 public class HudTests : Host {
-    [Fact] // job 13
+    [Fact]
     public void TipsSubtitlesAndTextFadeInAndOut() {
         var tips = Wire(Add<_tips_handler>());
         tips._tips = new[] { "look", "run" };

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 public class InteractTests : Host {
-    [Fact] // job 11
+    [Fact]
     public void PromptFollowsLightsUpAndTheKeyTogglesTheLamp() {
         Add<Camera>(Vector3.zero, "MainCamera");
         var prompt = Wire(Add<_interactable_obj>());

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 public class LookTests : Host {
-    [Fact] // job 4
+    [Fact]
     public void WakeUpRemovesLookThenGivesOnePairBackAndUnfades() {
         var awake = Add<_awake>();
         awake._player = new GameObject("player");
@@ -28,7 +28,7 @@ public class LookTests : Host {
         Assert.Equal(volume, awake._volume_slider.value);
     }
 
-    [Fact] // job 6
+    [Fact]
     public void MouseTurnsTheBodyAndPitchesTheCameraWithinLimits() {
         var look = new GameObject("body").AddComponent<_smooth_mouse>();
         var water = new GameObject("swimmer").AddComponent<_smooth_mouse_underwater>();

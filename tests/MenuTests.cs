@@ -11,7 +11,7 @@ public class MenuTests : Host {
 
     void Unlock() { while (Program.Menu._locked) Engine.Frame(); }
 
-    [Fact] // job 1
+    [Fact]
     public void RowsMoveAndLevelsLandInTheCache() {
         Unlock();
         foreach (var key in new[] { KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.RightArrow, KeyCode.RightArrow }) Tap(key);
@@ -45,7 +45,7 @@ public class MenuTests : Host {
         Assert.Equal(0, Program.Menu._input);
     }
 
-    [Fact] // job 2
+    [Fact]
     public void StartFadesOutAndLoadsTheGameKeepingTheCache() {
         Unlock();
         var handler = Program.Menu.gameObject;
@@ -75,7 +75,7 @@ public class MenuTests : Host {
         Assert.True(Engine.quit);
     }
 
-    [Fact] // job 3
+    [Fact]
     public void GameSceneAppliesTheChosenLevels() {
         Unlock();
         var R = KeyCode.RightArrow; var D = KeyCode.DownArrow;

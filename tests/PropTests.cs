@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 public class PropTests : Host {
-    [Fact] // job 26
+    [Fact]
     public void CreaturesFlyWalkPatrolAndLeave() {
         var wings = Add<_birds_wings>();
         wings._vector = Vector3.forward;

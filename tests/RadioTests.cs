@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 public class RadioTests : Host {
-    [Fact] // job 12
+    [Fact]
     public void AlarmCountsDownGlitchesAndShowsTheClock() {
         var alarm = Add<_alram_logic>();
         alarm._text = alarm.gameObject.AddComponent<TextMesh>();

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class SoundTests : Host {
-    [Fact] // job 24
+    [Fact]
     public void ZonesSpawnTheirSoundByCircleAndDropItOnLeaving() {
         var sfx = Wire(Add<_sfx_manager>());
         var hell = sfx._script_hell_handler;

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 public class StepTests : Host {
-    [Fact] // job 8
+    [Fact]
     public void WalkingAlternatesStepsAndTheLadderChangesTheSurface() {
         Add<Camera>(Vector3.zero, "MainCamera");
         var body = Player();

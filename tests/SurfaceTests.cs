@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class SurfaceTests : Host {
-    [Fact] // job 25
+    [Fact]
     public void MaterialsEaseTowardTheirAims() {
         var sky = Wire(Add<_gi_skybox>());
         sky._window_spotlight = new[] { Add<Light>(), Add<Light>() };

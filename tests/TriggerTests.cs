@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 public class TriggerTests : Host {
-    [Fact] // job 14
+    [Fact]
     public void PlayerWalkingThroughTriggersCountsOnceAndKnocksEachEntry() {
         var hell = Add<_hell_handler>();
         hell.enabled = false;

@@ -18,7 +18,7 @@ public class WalkTests : Host {
         move._ladder_speed = 0.5f;
     }
 
-    [Fact] // job 5
+    [Fact]
     public void HeldInputWalksAlongTheBodysForwardOnlyOnGroundAndEnabled() {
         Engine.Axis("Vertical", 1);
         Engine.Run(3);
