@@ -19,8 +19,7 @@ public class _inventory_logic : MonoBehaviour
     {
         // Read in Update because GetKeyDown holds for one frame only, and FixedUpdate could miss
         // it.
-        bool flag = Input.GetKeyDown(this._key);
-        if (flag)
+        if (Input.GetKeyDown(this._key))
         {
             this._activate = !this._activate;
         }
@@ -28,23 +27,20 @@ public class _inventory_logic : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        bool activate = this._activate;
-        if (activate)
+        if (this._activate)
         {
             // Each step closes deltaTime*_smooth of the gap. With a 0.02 s step and _smooth 5,
             // alpha moves 10% closer, so it nears 0.5 without reaching it.
             float a = Mathf.Lerp(this._background.color.a, 0.5f, Time.deltaTime * this._smooth);
             Color color = this._background.color;
-            float num;
-            color.a = (num = a);
+            color.a = a;
             this._background.color = color;
         }
         else
         {
             float a = Mathf.Lerp(this._background.color.a, 0f, Time.deltaTime * this._smooth);
             Color color = this._background.color;
-            float num;
-            color.a = (num = a);
+            color.a = a;
             this._background.color = color;
         }
     }

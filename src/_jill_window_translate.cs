@@ -4,23 +4,17 @@ using UnityEngine;
 [Serializable]
 public class _jill_window_translate : MonoBehaviour
 {
-    public _jill_window_translate()
-    {
-    }
-
     public virtual void FixedUpdate()
     {
-        float z = base.transform.position.z + Time.deltaTime * this._val;
-        Vector3 position = base.transform.position;
-        float num;
-        position.z = (num = z);
-        base.transform.position = position;
+        float z = transform.position.z + Time.deltaTime * this._val;
+        Vector3 position = transform.position;
+        position.z = z;
+        transform.position = position;
         // Destroyed on the first step where z is 8 or more; a non-positive _val never gets there
         // from below.
-        bool flag = base.transform.position.z < 8f;
-        if (!flag)
+        if (transform.position.z >= 8f)
         {
-            UnityEngine.Object.Destroy(base.gameObject);
+            Destroy(gameObject);
         }
     }
 

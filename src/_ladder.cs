@@ -4,14 +4,9 @@ using UnityEngine;
 [Serializable]
 public class _ladder : MonoBehaviour
 {
-    public _ladder()
-    {
-    }
-
     public virtual void OnTriggerStay(Collider _other)
     {
-        bool flag = _other.tag == "_player";
-        if (flag)
+        if (_other.tag == "_player")
         {
             // Set on each physics step while the player stays inside; nothing here restores it on
             // exit.
