@@ -41,7 +41,7 @@ public class _debug_flashlight : MonoBehaviour
 			// destroyed, _sfx_tr reads null and the check is cleared again.
 			if (_sfx_check == false) 
 			{
-				_sfx_tr = (Transform)((GameObject)Instantiate(_sfx_click, _sfx_pivot.transform.position, Quaternion.identity)).transform;
+				_sfx_tr = Instantiate(_sfx_click, _sfx_pivot.transform.position, Quaternion.identity).transform;
 				_sfx_tr.transform.parent = this.transform;
 				_sfx_check = true;
 			}

@@ -26,7 +26,7 @@ public class _demo_end : MonoBehaviour
         {
             if (_sfx == null)
             {
-                _sfx = (GameObject)Instantiate(_sfx_prefab, transform.position, Quaternion.identity);
+                _sfx = Instantiate(_sfx_prefab, transform.position, Quaternion.identity);
                 _end_screen.SetActive(true);
             }
             _bol_0 = true;

@@ -20,7 +20,7 @@ public class _demo_noise : MonoBehaviour {
         // _check_add makes the sound spawn, and its _disable coroutine start, only once, on the
         // first physics step.
         if (!_check_add) {
-            _sfx = (GameObject)Instantiate( _sfx_prefab, transform.position, Quaternion.identity );
+            _sfx = Instantiate( _sfx_prefab, transform.position, Quaternion.identity );
             _check_add = true;
             StartCoroutine( _disable() );
         }

@@ -46,7 +46,7 @@ public class _door_awake : MonoBehaviour
 
 			 if (_check == false)
 			{
-				_sfx_open = (GameObject)Instantiate (_sfx_open_prefab,_sfx_open_pos.position,Quaternion.identity);
+				_sfx_open = Instantiate (_sfx_open_prefab,_sfx_open_pos.position,Quaternion.identity);
 				_sfx_open.transform.parent = _sfx_open_pos.transform;
 				_check = true;
 			}
@@ -75,7 +75,7 @@ public class _door_awake : MonoBehaviour
     	yield return new WaitForSeconds (0.505f);
         if (_sfx_check == false) 
 		{
-			Transform _sfx_tr = (Transform)((GameObject)Instantiate(_sfx_click, _sfx_pivot.transform.position, Quaternion.identity)).transform;
+			Transform _sfx_tr = Instantiate(_sfx_click, _sfx_pivot.transform.position, Quaternion.identity).transform;
 			_sfx_tr.transform.parent = _spot.transform;
 			_sfx_check = true;
 

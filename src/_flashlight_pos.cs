@@ -17,7 +17,7 @@ public class _flashlight_pos : MonoBehaviour
 		if (_sfx_check == false) 
 		{
 			GameObject _sfx_tr;
-			_sfx_tr = (GameObject)Instantiate(_sfx_click, _sfx_pivot.transform.position, Quaternion.identity);
+			_sfx_tr = Instantiate(_sfx_click, _sfx_pivot.transform.position, Quaternion.identity);
 			_sfx_tr.transform.parent = this.transform;
 			_sfx_check = true;
 		}

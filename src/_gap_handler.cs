@@ -133,7 +133,7 @@ public class _gap_handler : MonoBehaviour
 			_pre_reset();
 			_fix_cam = true;
 			_scirpt_camera_delay._freeze = true;
-			_instantiated_light = (GameObject)UnityEngine.Object.Instantiate(_exit_light_tr, _exit_light_tr.transform.position, _exit_light_tr.transform.rotation);
+			_instantiated_light = Instantiate(_exit_light_tr, _exit_light_tr.transform.position, _exit_light_tr.transform.rotation);
 			_instantiated_light.transform.parent = _exit_light_pivot.transform;
 			StartCoroutine(_update_light_switchers());
 		}
@@ -146,8 +146,8 @@ public class _gap_handler : MonoBehaviour
 				_scirpt_camera_delay._freeze = true;
 				// Mouse-look scripts are destroyed so they cannot fight the scripted camera;
 				// _reset adds fresh ones afterwards.
-				UnityEngine.Object.Destroy(_script_mouse_look);
-				UnityEngine.Object.Destroy(_script_cam_mouse_look);
+				Destroy(_script_mouse_look);
+				Destroy(_script_cam_mouse_look);
 				_cam_scripts_destroyed = true;
 			}
 			_fix_cam = false;
@@ -173,7 +173,7 @@ public class _gap_handler : MonoBehaviour
 		Vector3 handlerRot = _handler.localEulerAngles;
 		handlerRot.y = 90;
 		_handler.localEulerAngles = handlerRot;
-		GameObject _sfx_door_through = (GameObject)UnityEngine.Object.Instantiate(_sfx_prefab, _sfx_pivot.position, Quaternion.identity);
+		GameObject _sfx_door_through = Instantiate(_sfx_prefab, _sfx_pivot.position, Quaternion.identity);
 		_sfx_door_through.transform.parent = _sfx_pivot.transform;
 		// Unparent before the forward push so MovePosition acts in world space.
 		_player.parent = null;
@@ -198,7 +198,7 @@ public class _gap_handler : MonoBehaviour
 		// _instantiated_light is a copy of the exit light from the scene array, so that scene
 		// object stays for a later pass.
 		if (_instantiated_light != null) {
-			UnityEngine.Object.Destroy(_instantiated_light);
+			Destroy(_instantiated_light);
 		}
 	}
 	

@@ -395,7 +395,7 @@ public class _hell_handler : MonoBehaviour {
 			// and dog sounds are spawned and the state becomes 3. In state 3 the ball trigger is
 			// enabled.
 			if (_door_hits_sfx_state == 0) {
-				_door_hits_audio_transform = (GameObject) Instantiate (_door_hits_audio_prefab, _door_hits_audio_pivot.position, Quaternion.identity);
+				_door_hits_audio_transform = Instantiate (_door_hits_audio_prefab, _door_hits_audio_pivot.position, Quaternion.identity);
 				_script_falling_letters.enabled = true;
 				_animator_side_door.SetBool ("_side_door_hits", true);
 				_door_hits_sfx_state = 1;
@@ -405,8 +405,8 @@ public class _hell_handler : MonoBehaviour {
 			if (_door_hits_audio_transform == null && _door_hits_sfx_state != 3)
 				_door_hits_sfx_state = 2;
 			if (_door_hits_sfx_state == 2) {
-				sfx_crying = ((GameObject) Instantiate (_sfx_crying_prefab, _door_hits_audio_pivot.position, Quaternion.identity)).GetComponent<AudioSource> ();
-				_sfx_dog = ((GameObject) Instantiate (_sfx_dog_prefab, _pivot_crying_window.position, Quaternion.identity)).GetComponent<AudioSource> ();
+				sfx_crying = Instantiate (_sfx_crying_prefab, _door_hits_audio_pivot.position, Quaternion.identity).GetComponent<AudioSource> ();
+				_sfx_dog = Instantiate (_sfx_dog_prefab, _pivot_crying_window.position, Quaternion.identity).GetComponent<AudioSource> ();
 				_door_hits_sfx_state = 3;
 			}
 			if (_door_hits_sfx_state == 3) {
@@ -420,7 +420,7 @@ public class _hell_handler : MonoBehaviour {
 			// The null check limits the sobbing sound to one copy, even though several delayed
 			// coroutines reach this line.
 			if (_lisa_sobbing == null)
-				_lisa_sobbing = (GameObject) Instantiate (_lisa_sobbing_prefab, _pivot_lisa_sobbing.position, Quaternion.identity);
+				_lisa_sobbing = Instantiate (_lisa_sobbing_prefab, _pivot_lisa_sobbing.position, Quaternion.identity);
 			if (_trigger_lisa_sobbing != null)
 				_trigger_lisa_sobbing.SetActive (true);
 		}
@@ -433,13 +433,13 @@ public class _hell_handler : MonoBehaviour {
 			// The state counter makes each of the two light sounds spawn at most once across
 			// overlapping coroutines, even after the spawned object is destroyed.
 			if (_light_4_sfx == null && _checked_light_state == 0) {
-				_light_4_sfx = (GameObject) Instantiate (_light_4_sfx_prefab, _light_4.transform.position, Quaternion.identity);
+				_light_4_sfx = Instantiate (_light_4_sfx_prefab, _light_4.transform.position, Quaternion.identity);
 				_checked_light_state = 1;
 			}
 			yield return new WaitForSeconds (0.3f);
 			_light_2.enabled = true;
 			if (_light_4_sfx == null && _checked_light_state == 1) {
-				_light_4_sfx = (GameObject) Instantiate (_light_4_sfx_prefab, _light_2.transform.position, Quaternion.identity);
+				_light_4_sfx = Instantiate (_light_4_sfx_prefab, _light_2.transform.position, Quaternion.identity);
 				_checked_light_state = 2;
 			}
 			yield return new WaitForSeconds (0.05f);

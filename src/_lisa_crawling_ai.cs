@@ -67,7 +67,7 @@ public class _lisa_crawling_ai : MonoBehaviour {
                         _back.localPosition.y,
                         _back.localPosition.z + _moving_speed
                     );
-                    _audiosource = (AudioSource)((GameObject)Instantiate( _prefab_audiosource, _back.position, Quaternion.identity )).GetComponent(typeof(AudioSource));
+                    _audiosource = (AudioSource)Instantiate( _prefab_audiosource, _back.position, Quaternion.identity ).GetComponent(typeof(AudioSource));
                     // _sfx must not be empty.
                     _audiosource.clip = _sfx[ UnityEngine.Random.Range( 0, _sfx.Length ) ];
                     _audiosource.Play();

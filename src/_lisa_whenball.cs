@@ -58,7 +58,7 @@ public class _lisa_whenball : MonoBehaviour
         yield return new WaitForSeconds(_trigger_yield);
         // The sound object is spawned only if none exists yet.
         if(_sfx == null)
-            _sfx = (GameObject)Instantiate(_sfx_prefab, transform.position, Quaternion.identity);
+            _sfx = Instantiate(_sfx_prefab, transform.position, Quaternion.identity);
         _animator.SetTrigger("_chase");
         _move = true;
         _old_ik.enabled = false;

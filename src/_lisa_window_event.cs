@@ -122,12 +122,12 @@ public class _lisa_window_event : MonoBehaviour {
 		if(_hit)
 		if(_sfx == null)
 		if(!_glass_brake)
-		_sfx = (GameObject)Instantiate(_sfx_prefab, _sfx_pivot.position, Quaternion.identity);
+		_sfx = Instantiate(_sfx_prefab, _sfx_pivot.position, Quaternion.identity);
 		
 		if(_glass_brake)
 		if(_sfx_2 == null)
 		if(!_added){
-		_sfx_2 = (GameObject)Instantiate(_sfx_prefab_glass, _sfx_pivot.position, Quaternion.identity);
+		_sfx_2 = Instantiate(_sfx_prefab_glass, _sfx_pivot.position, Quaternion.identity);
 		_added = true;
 		}
 		

@@ -39,7 +39,7 @@ public class _menu_input : MonoBehaviour {
 		// Keeps the previous selection so it can be recoloured when the choice moves.
 		_selexted_setting_text_cached = _selexted_setting_text;
 		
-		_selexted_setting_text = _settings_texts[_input] as Text;
+		_selexted_setting_text = _settings_texts[_input];
 		
 		if(_selexted_setting_text == _settings_texts[_input])
 		_selexted_setting_text.color = _selected_color;

@@ -48,7 +48,7 @@ public class _pre_screamer : MonoBehaviour {
 			if(_sobbing_sfx == null)
 			if(!_killed){
 			
-			_sobbing_sfx = (GameObject)Instantiate(_prefab,transform.position, Quaternion.identity);
+			_sobbing_sfx = Instantiate(_prefab,transform.position, Quaternion.identity);
 			
 			_sobbing_sfx.transform.parent = transform;
 			

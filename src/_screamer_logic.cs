@@ -111,7 +111,7 @@ public class _screamer_logic : MonoBehaviour {
 			
 			
 			if(_sfx==null)
-			_sfx = (GameObject)Instantiate (_sfx_pref, Vector3.zero, Quaternion.identity);
+			_sfx = Instantiate (_sfx_pref, Vector3.zero, Quaternion.identity);
 			
 			
 			_check = true;
