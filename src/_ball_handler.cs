@@ -116,7 +116,7 @@ public class _ball_handler : MonoBehaviour {
 			
 			// While the velocity is not positive and the ball is uncaught, it climbs back; a
 			// caught ball collides with the player again.
-			if(_velocity>0==false)
+			if(_velocity<=0)
 			if(!_catch)
 			_velocity += Time.deltaTime * _smooth; else
 			_enable_physics_layer();
@@ -153,12 +153,12 @@ public class _ball_handler : MonoBehaviour {
 				// 4/0.8*0.1 = 0.5.
 				_catch_speed = _catch_distance/_catch_limit_speed*0.1f;
 				
-					if(_catch_speed<_catch_limit_speed==false)
+					if(_catch_speed>=_catch_limit_speed)
 					_catch_speed = _catch_limit_speed;
 				
 				
 				// Squared distance is compared, so _trigger_distance is a squared value.
-				if(_catch_distance>_trigger_distance==false)
+				if(_catch_distance<=_trigger_distance)
 				_script_hell_handler._ball_catch_trigger = true;
 				}
 				

@@ -40,7 +40,7 @@ public class _ball_spider_web : MonoBehaviour {
 		_c_value = _dist - _offset * _mult;
 		
 		// The web hides once the stretch reaches _dist_limit.
-		if(_dist<_dist_limit==false)
+		if(_dist>=_dist_limit)
 		gameObject.SetActive(false);
 		
 		_mat_spider_web.SetFloat("__destroy", _c_value);

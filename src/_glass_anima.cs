@@ -14,7 +14,7 @@ public class _glass_anima : MonoBehaviour
 		if (_explode) {
 			// _val goes slightly below zero before the animation is disabled, and the negative
 			// speed is still applied.
-			if (!(_val < 0)) {
+			if (_val >= 0) {
 				_val -= Time.smoothDeltaTime * _smooth;
 			} else {
 				_animation.enabled = false;

@@ -27,7 +27,7 @@ public class _stare_sender : MonoBehaviour {
 		// The timer grows only while zoomed and aimed, and resets otherwise. _action latches after
 		// 5 seconds of steady staring and is never cleared.
 		if(_timer_enabled)
-		if(_timer>_timer_limit==false)
+		if(_timer<=_timer_limit)
 		_timer+=Time.deltaTime; else
 		_action = true; else 
 		_timer = 0;

@@ -93,7 +93,7 @@ public class _lisa_window_event : MonoBehaviour {
 			}
 		
 		// This switches within 0.5 of x. It assumes x is below y, or both checks pass together.
-		if(_value>_vector.x+0.5f==false){
+		if(_value<=_vector.x+0.5f){
 			
 			_bol_1 = true;
 			_bol_0 = false;
@@ -107,7 +107,7 @@ public class _lisa_window_event : MonoBehaviour {
 			
 			}
 			
-		if(_value<_vector.y-0.5f==false){
+		if(_value>=_vector.y-0.5f){
 			
 			_bol_1 = false;
 			_bol_0 = true;

@@ -42,7 +42,7 @@ public class _mark_road : MonoBehaviour {
 		
 		// The audio flag drops once the offset passes 0.29. _tile_aim is 0.2, so the lerp alone
 		// never gets there.
-		if(_val<0.29f==false){
+		if(_val>=0.29f){
 		
 		_enabled = false;
 		

@@ -80,14 +80,14 @@ public class _move_handler : MonoBehaviour
 		if(_on_ground_sprint == true) {
 			// Energy drains only while sprinting. Below zero, sprint is switched off here, but
 			// _input sets it again from the key every frame.
-			if(!(_energy < 0)) _energy -= Time.deltaTime * _energy_drain_speed;
+			if(_energy >= 0) _energy -= Time.deltaTime * _energy_drain_speed;
 			else _on_ground_sprint = false;
 
 			_ground_max_speed = Mathf.Lerp( _ground_max_speed , _on_ground_sprint_speed , Time.deltaTime );
 		} else {
 			// Energy regains at half the drain rate, e.g. 1.5 per second with the default 3. It
 			// can pass 100 by one step.
-			if(!(_energy > 100)) _energy += Time.deltaTime * ( _energy_drain_speed * 0.5f );
+			if(_energy <= 100) _energy += Time.deltaTime * ( _energy_drain_speed * 0.5f );
 
 			if(this._ladder == false) _ground_max_speed = _walk_speed;
 		}
@@ -101,14 +101,14 @@ public class _move_handler : MonoBehaviour
 		if(_ground_move == true) {
 			// Speed grows only while at or under max and is not clamped afterwards, so it can
 			// exceed max by one step's increment.
-			if(!(_ground_speed > _ground_max_speed)) _ground_speed += Time.deltaTime * _ground_acceleration;
+			if(_ground_speed <= _ground_max_speed) _ground_speed += Time.deltaTime * _ground_acceleration;
 		}
 
-		else if(!(_ground_speed < 0)) _ground_speed -= Time.deltaTime * _ground_stop_speed;
+		else if(_ground_speed >= 0) _ground_speed -= Time.deltaTime * _ground_stop_speed;
 
 		// Extra braking above walk speed when not sprinting lets leftover sprint speed decay back
 		// down.
-		if( _on_ground_sprint == false && !(_ground_speed < _walk_speed) ) _ground_speed -= Time.deltaTime * _ground_stop_speed;
+		if( _on_ground_sprint == false && _ground_speed >= _walk_speed ) _ground_speed -= Time.deltaTime * _ground_stop_speed;
 	}
 
 	// ----------------------------------------------- // 

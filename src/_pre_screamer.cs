@@ -61,7 +61,7 @@ public class _pre_screamer : MonoBehaviour {
 			
 		// Reruns the 1-in-350 roll only while |angle| is 2 or more. Otherwise the last value
 		// stays.
-		if(_angle<2==false)
+		if(_angle>=2)
 		_randomer = Random.Range(0,350);
 		
 		// The scare fires only when the roll hits and the ray finds nothing in front.

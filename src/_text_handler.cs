@@ -33,7 +33,7 @@ public class _text_handler : MonoBehaviour
 		}
 		if (_unfade) {
 			// Colour alpha runs 0 to 1, so alpha climbs until it passes 1 and is then held at 1.
-			if (!(_text.color.a > 1)) {
+			if (_text.color.a <= 1) {
 				_col.a = _col.a + Time.deltaTime * _smooth;
 			} else {
 				_col.a = 1;

@@ -30,7 +30,7 @@ public class _trigger_time : MonoBehaviour {
 			
 			// Counts while the player stays inside; leaving resets to zero, so the limit needs
 			// continuous presence.
-			if(_timer>_limit == false)
+			if(_timer<=_limit)
 				_timer+=Time.deltaTime;
 				
 				else

@@ -34,7 +34,7 @@ public class _water_jump : MonoBehaviour {
 		
 		// Fires once the animator's _duration parameter reaches 0.33; _jump keeps it to that one
 		// step. The lookup below refills the destroyed references.
-		if(_duration<0.33f==false && !_jump){
+		if(_duration>=0.33f && !_jump){
 		
 		_jump = true;
 		

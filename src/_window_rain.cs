@@ -30,7 +30,7 @@ public class _window_rain : MonoBehaviour {
 		
 		// Counts down from 4 toward 1 and stops once below 1. At a rate of 0.1 per second that
 		// takes about 30 seconds.
-		if(_cut_value<1==false){
+		if(_cut_value>=1){
 		
 		_cut_value-=Time.deltaTime * _cut_smooth;
 		
