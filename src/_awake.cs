@@ -65,7 +65,7 @@ public class _awake : MonoBehaviour {
         // Each coroutine lowers alpha by one step, e.g. 0.02 * 0.4 = 0.008 at a 0.02 s step. The
         // fade only advances because many coroutines are started.
         if (_fade_tex.color.a >= 0) {
-            float a = _fade_tex.color.a - ((Time.deltaTime * 1) * 0.4f);
+            float a = _fade_tex.color.a - Time.deltaTime * 0.4f;
             Color c = _fade_tex.color;
             c.a = a;
             _fade_tex.color = c;

@@ -51,15 +51,10 @@ public class _bob_handler : MonoBehaviour
 	{
 		//	-------------------------------------------------------------------------------------------------- //
 
-		bool _true = true;
-
-		//	-------------------------------------------------------------------------------------------------- //
-
 		if (_script_move_handler._enabled) 
 		{
-			// The /1*1 leaves the ground speed unchanged. The clamped value becomes the speed of
-			// both walk clips.
-			_speed = _script_move_handler._ground_speed/1*1;
+			// The clamped ground speed becomes the speed of both walk clips.
+			_speed = _script_move_handler._ground_speed;
 			_speed = Mathf.Clamp(_speed,_speed_clamp.x,_speed_clamp.y);
 
 			// On the frame the smooth mouse component is first fetched, _angle keeps its previous
@@ -88,7 +83,7 @@ public class _bob_handler : MonoBehaviour
 					_right_step = true;
 				}
 
-				if (_right_step == _true && GetComponent<Animation>().isPlaying == false) 
+				if (_right_step == true && GetComponent<Animation>().isPlaying == false) 
 				{
 					GetComponent<Animation>().CrossFade("walkRight");
 

@@ -41,9 +41,9 @@ public class _demo_end : MonoBehaviour
         yield return new WaitForSeconds(3);
         // Applies the colour before easing it, so the text shows last step's value.
         _text.color = _color;
-        _color = Color.Lerp(_color, _color_faded, Time.deltaTime * 1);
+        _color = Color.Lerp(_color, _color_faded, Time.deltaTime);
 
-        _volume_slider.value = Mathf.Lerp(_volume_slider.value, 0, Time.deltaTime * 1);
+        _volume_slider.value = Mathf.Lerp(_volume_slider.value, 0, Time.deltaTime);
         yield return new WaitForSeconds(3);
        
         SceneManager.LoadScene(0);

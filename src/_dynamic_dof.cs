@@ -92,8 +92,6 @@ public class _dynamic_dof : MonoBehaviour
 
 		//	-------------------------------------------------------------------------------------------------- //
 
-		bool _bool_aa;
-
 		if (_hit_2.transform != null && _hit_2.transform.gameObject.tag == _door_trigger_string) 
 		{
 			// Every tag check below follows one rule. While the ray rests on a tagged object, its
@@ -106,7 +104,6 @@ public class _dynamic_dof : MonoBehaviour
 
 		else
 		{
-			_bool_aa = false;
 			if (_script_locked_door_handler != null) 
 				_script_locked_door_handler._cam_facing = false;
 
@@ -120,7 +117,6 @@ public class _dynamic_dof : MonoBehaviour
 
 		if (_hit_2.transform != null && _hit_2.transform.gameObject.tag == "_trigger_door_awake") 
 		{
-			_bool_aa = true;
 			_script_awake_door_face = (_door_awake)_hit_2.transform.gameObject.GetComponent(typeof(_door_awake));
 			// This is the flag _door_awake.OnTriggerEnter checks before the push starts.
 			_script_awake_door_face._cam_facing = true;
@@ -128,7 +124,6 @@ public class _dynamic_dof : MonoBehaviour
 
 		else
 		{
-			_bool_aa = false;
 			if (_script_awake_door_face != null) 
 				_script_awake_door_face._cam_facing = false;
 
@@ -205,14 +200,12 @@ public class _dynamic_dof : MonoBehaviour
 
 		if (_hit_2.transform != null && _hit_2.transform.gameObject.tag == "_trigger_door_gap") 
 		{
-			_bool_aa = true;
 			_script_gap_handler = (_gap_handler)_hit_2.transform.gameObject.GetComponent(typeof(_gap_handler));
 			_script_gap_handler._cam_facing = true;
 		}
 
 		else
 		{
-			_bool_aa = false;
 			if (_script_gap_handler != null) 
 				_script_gap_handler._cam_facing = false;
 

@@ -11,8 +11,7 @@ public class _ending_point_spotlight : MonoBehaviour
     {
 
         // Eases the short way round, so a negative target is the same as its angle plus 360.
-        Quaternion _qua_cached = Quaternion.Lerp(transform.rotation, Quaternion.Euler(_new_rot), _smooth * Time.deltaTime);
-        transform.rotation = _qua_cached;
+        transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(_new_rot), _smooth * Time.deltaTime);
     }
     public virtual void Main()
     {

@@ -14,8 +14,7 @@ public class _light_move : MonoBehaviour
     {
         transform.position = Vector3.Lerp(transform.position, _dir, _smooth * Time.deltaTime);
         // Eases the short way round, so a target across the 0/360 seam settles.
-        Quaternion _qua_cached = Quaternion.Lerp(transform.rotation, Quaternion.Euler(_qua), _smooth * Time.deltaTime);
-        transform.rotation = _qua_cached;
+        transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(_qua), _smooth * Time.deltaTime);
     }
     public virtual void Main()
     {

@@ -104,7 +104,7 @@ public class _screamer_logic : MonoBehaviour {
 			var _height = 1.3f;
 			
 			// Drops the flashlight to a fixed height of 1.3 world units.
-			_flashlight.transform.position = new Vector3(_flashlight.transform.position.x, _height = _height, _flashlight.transform.position.z);
+			_flashlight.transform.position = new Vector3(_flashlight.transform.position.x, _height, _flashlight.transform.position.z);
 			
 			StartCoroutine(_demo_end());
 			

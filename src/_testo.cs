@@ -54,8 +54,7 @@ public class _testo : MonoBehaviour
 		//	-------------------------------------------------------------------------------------------------- //
 
 		Vector3 _vector_dir = (_target.position - this.transform.position);
-		var step = _step * Time.deltaTime; // calculate distance to move
-		// RotateTowards turns at most _step radians per tick; the local step is not used.
+		// RotateTowards turns at most _step radians per tick.
 		Vector3 _dir = Vector3.RotateTowards( transform.forward, _vector_dir, _step, 0);
 
 		transform.rotation = Quaternion.LookRotation(_dir);

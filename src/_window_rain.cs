@@ -18,7 +18,7 @@ public class _window_rain : MonoBehaviour {
 		
 		_cut_value = 4;
 		
-		_cut_smooth = 0.100f;
+		_cut_smooth = 0.1f;
 		
 		}
 	

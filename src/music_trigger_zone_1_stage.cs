@@ -20,7 +20,7 @@ public class _window_distance : MonoBehaviour {
         _rotation = 1.7f + (_dist_percent /3)*(0.1f);
         // With _dist_percent 30 this is 2 + 10*0.05 = 2.5; it reaches the cap of 4 once
         // _dist_percent hits 120, i.e. a distance of 24.
-        _pos_y = 2 + (_dist_percent /3)*(0.05f);;
+        _pos_y = 2 + (_dist_percent /3)*(0.05f);
         _rot_x = 20 + (_dist_percent/3)*(1.5f);
         
         // Past the cap the light keeps its last height instead of following the player further
@@ -267,7 +267,7 @@ public class _sfx_manager : MonoBehaviour {
             // Once _ost_1_pitch is set, the theme's pitch slides toward 0 at a rate of 1 per
             // second of step time.
             if(_ost_tr!=null)
-                _ost_tr.pitch = Mathf.Lerp(_ost_tr.pitch,0,1*Time.deltaTime);
+                _ost_tr.pitch = Mathf.Lerp(_ost_tr.pitch,0,Time.deltaTime);
         }
     }
 }
