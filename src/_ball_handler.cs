@@ -104,14 +104,14 @@ public class _ball_handler : MonoBehaviour {
 			
 			// Horizontal motion is set directly. Vertical velocity stays with physics so gravity
 			// still applies.
-			Vector3 _e = _direction * _velocity;
+			Vector3 _new_velocity = _direction * _velocity;
 			
 			// Ignores player-ball collisions while the door push runs.
 			_disable_physics_layer();
 			
-			_e.y = _rb.velocity.y;
+			_new_velocity.y = _rb.velocity.y;
 			
-			_rb.velocity = _e;
+			_rb.velocity = _new_velocity;
 			
 			
 			// While the velocity is not positive and the ball is uncaught, it climbs back; a
@@ -140,11 +140,11 @@ public class _ball_handler : MonoBehaviour {
 		if(_catch){
 				
 				// Steers on the horizontal plane toward the catch point.
-				var _t = (_catch_pos.position - _rb.position).normalized * _catch_speed;
+				var _steer = (_catch_pos.position - _rb.position).normalized * _catch_speed;
 				
-					_t.y = 0;
+					_steer.y = 0;
 					
-					_rb.velocity = _t;
+					_rb.velocity = _steer;
 					
 					
 					_catch_distance = (_rb.position - _catch_pos.position).sqrMagnitude;
@@ -164,7 +164,7 @@ public class _ball_handler : MonoBehaviour {
 				
 			}
 		
-	private bool _bol_0, _bol_1;
+	private bool _physics_disabled, _physics_enabled;
 	
 	public LayerMask _mask_0;
 	public LayerMask _mask_1;
@@ -174,9 +174,9 @@ public class _ball_handler : MonoBehaviour {
 	/// </summary>
 	public virtual void _disable_physics_layer () {
 		
-		if(!_bol_0){
+		if(!_physics_disabled){
 			
-			_bol_0 = true;
+			_physics_disabled = true;
 			
 			Physics.IgnoreCollision(_player_col, _ball_col, true);
 				
@@ -186,9 +186,9 @@ public class _ball_handler : MonoBehaviour {
 	
 	public virtual void _enable_physics_layer () {
 		
-		if(!_bol_1){
+		if(!_physics_enabled){
 			
-			_bol_1 = true;
+			_physics_enabled = true;
 			
 			Physics.IgnoreCollision(_player_col, _ball_col, false);
 				

@@ -17,11 +17,11 @@ public class _camera_up : MonoBehaviour {
         this._val = Mathf.Clamp( _val, -0.6f, -0.2f );
 
         // The light's y eases toward the negated value, between 0.2 and 0.6.
-        var _mathf = Mathf.Lerp( _lig.localPosition.y, -this._val, Time.deltaTime );
+        var _light_y = Mathf.Lerp( _lig.localPosition.y, -this._val, Time.deltaTime );
 
         _lig.localPosition = new Vector3(
                 _lig.localPosition.x,
-                _mathf,
+                _light_y,
                 _lig.localPosition.z
         );
     }

@@ -12,10 +12,10 @@ public class _crawl_raycast : MonoBehaviour {
     public virtual void FixedUpdate () {
         // Casts backward from this object. _bool is true whenever something on _mask lies within
         // _raycast_dist.
-        Vector3 yup = transform.TransformDirection(Vector3.back);
-        Debug.DrawRay( this.transform.position, yup * _raycast_dist, Color.red);
+        Vector3 _back = transform.TransformDirection(Vector3.back);
+        Debug.DrawRay( this.transform.position, _back * _raycast_dist, Color.red);
 
-        Ray _ray = new Ray( this.transform.position, yup );
+        Ray _ray = new Ray( this.transform.position, _back );
         RaycastHit _hit;
         if ( Physics.Raycast( _ray, out _hit, _raycast_dist, _mask ) ) {
             _bool = true;

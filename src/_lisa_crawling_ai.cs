@@ -81,14 +81,14 @@ public class _lisa_crawling_ai : MonoBehaviour {
     public virtual void _Fraycast() {
         RaycastHit _hit;
         // This is the direction behind the player, tested up to _length.
-        Vector3 _position = _player.transform.TransformDirection(-Vector3.forward);
+        Vector3 _direction = _player.transform.TransformDirection(-Vector3.forward);
 
-        if ( Physics.Raycast( _player.transform.position, _position, out _hit, _length, _layer_mask ) ) {
-            Debug.DrawLine( _position, _hit.point, Color.red );
+        if ( Physics.Raycast( _player.transform.position, _direction, out _hit, _length, _layer_mask ) ) {
+            Debug.DrawLine( _direction, _hit.point, Color.red );
             _raycast = true;
         }else{
             _raycast = false;
-            Debug.DrawLine( _position, _hit.point, Color.green );
+            Debug.DrawLine( _direction, _hit.point, Color.green );
         }
     }
     public virtual void Main() {}

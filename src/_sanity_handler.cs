@@ -14,8 +14,8 @@ public class _sanity_handler : MonoBehaviour {
     public UnityEngine.UI.Image[] _image;
 
     public virtual void Update() {
-        for (int _ = 0; _ < _image.Length; _++)
-            _image[_].color = _color;
+        for (int i = 0; i < _image.Length; i++)
+            _image[i].color = _color;
 
         // Sanity drains by _smooth per second. Once it drops below 1 it is held at 0.9.
         if (_sanity >= 1)

@@ -20,10 +20,10 @@ public class _underwater_post : MonoBehaviour {
 		
 		}
 	
-	public virtual void OnRenderImage (RenderTexture scr, RenderTexture dest) {
+	public virtual void OnRenderImage (RenderTexture src, RenderTexture dest) {
 		
 		// Runs as a full-screen post pass, so the script must sit on a camera.
-		Graphics.Blit(scr, dest, _mat);
+		Graphics.Blit(src, dest, _mat);
 	
 		}
 	
