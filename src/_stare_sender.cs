@@ -35,14 +35,3 @@ public class _stare_sender : MonoBehaviour {
 		}
 	
 	}
-
-[System.Serializable]
-public class _stare_reciver : MonoBehaviour {
-	
-	public bool _enabled;
-	
-	public bool _cam_zoomed;
-	
-	public bool _raycast;
-	
-	}
