@@ -16,8 +16,7 @@ public class _flashlight_pos : MonoBehaviour
 		// The click sound is spawned once in Start, as a child of this object.
 		if (_sfx_check == false) 
 		{
-			GameObject _sfx_tr;
-			_sfx_tr = Instantiate(_sfx_click, _sfx_pivot.transform.position, Quaternion.identity);
+			GameObject _sfx_tr = Instantiate(_sfx_click, _sfx_pivot.transform.position, Quaternion.identity);
 			_sfx_tr.transform.parent = this.transform;
 			_sfx_check = true;
 		}

@@ -94,9 +94,9 @@ public class _gap_handler : MonoBehaviour
 				_hell_pre_add = true;
 				if (!_script_hell_handler._loop) {
 					// Outside the loop the circle count advances; inside it only _in_loop grows.
-					_script_hell_handler._circles = _script_hell_handler._circles + 1;
+					_script_hell_handler._circles += 1;
 				} else {
-					_script_hell_handler._in_loop = _script_hell_handler._in_loop + 1;
+					_script_hell_handler._in_loop += 1;
 				}
 			}
 			_door_animator.SetBool("_open", true);

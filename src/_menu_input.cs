@@ -86,10 +86,10 @@ public class _menu_input : MonoBehaviour {
 			
 		// Range is not checked here; _pre_setting clamps it on its next step.
 		if(Input.GetKeyDown("left"))
-		_script_pre_setting._state = _script_pre_setting._state - 1;
+		_script_pre_setting._state -= 1;
 		
 		if(Input.GetKeyDown("right"))
-		_script_pre_setting._state = _script_pre_setting._state + 1;
+		_script_pre_setting._state += 1;
 		
 		
 		

@@ -9,7 +9,7 @@ public class _onTrigger : MonoBehaviour {
             // _add guards against counting the same pass twice if more than one enter event fires
             // before the destroy takes effect.
             if(!_add){
-                _script_hell_handler._in_circle = _script_hell_handler._in_circle+1;
+                _script_hell_handler._in_circle += 1;
                 _add = true;
             }
             // The trigger removes itself, so each trigger adds to _in_circle at most once.
